@@ -214,7 +214,8 @@ public class BrowseLoadDialog : Form
 	}
 
 	/// <summary>
-	/// These defaults are overwritten again in Load_Load before the user can interact.
+	/// These defaults stand until a caller sets its own; Load_Load keeps the caller's
+	/// FileRecoveryType.
 	/// </summary>
 	public BrowseLoadDialog()
 	{
@@ -347,8 +348,8 @@ public class BrowseLoadDialog : Form
 	}
 
 	/// <summary>
-	/// Runs on Load, after the constructor, so these values replace the constructor's.
-	/// CancelProcess starts true, so every close except a passed confirm reads as a cancel. The
+	/// Runs on Load, after the constructor and the caller's settings; FileRecoveryType stays as the
+	/// caller set it. CancelProcess starts true, so every close except a passed confirm reads as a cancel. The
 	/// temp folder defaults to the user's system temp path, so it is never empty unless the user
 	/// picks otherwise.
 	/// </summary>
@@ -360,9 +361,7 @@ public class BrowseLoadDialog : Form
 		this.EDBTempPath = "";
 		this.EDBTempPath = Path.GetTempPath();
 		this.tempTextBox.Text = this.EDBTempPath;
-		this.FileRecoveryType = "PST";
 		this.advanceRecovery = true;
-		this.FileRecoveryType = "PST";
 		this.pathlabel.Text = "(Optional) Please select the .stm file to add it in the scanning.";
 	}
 

@@ -221,8 +221,9 @@ namespace RensaNix
         }
 
         /// <summary>
-        /// Turns the combo-box text into the EWS request version. Any text not listed here,
-        /// including an empty string, falls back to Exchange2010_SP1.
+        /// Turns the combo-box text into the EWS request version of the same name; "Exchange2007"
+        /// asks for the oldest one, Exchange2007_SP1. Any text not listed here, including an empty
+        /// string, falls back to Exchange2010_SP1.
         /// </summary>
         private static ExchangeVersion ExchangeVersion(string exchVersion)
         {
@@ -233,23 +234,23 @@ namespace RensaNix
             }
             else if (exchVersion == "Exchange2007_SP1")
             {
-                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010;
+                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2007_SP1;
             }
             else if (exchVersion == "Exchange2010")
             {
-                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010_SP1;
+                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010;
             }
             else if (exchVersion == "Exchange2010_SP1")
             {
-                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010_SP2;
+                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010_SP1;
             }
             else if (exchVersion == "Exchange2010_SP2")
             {
-                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013;
+                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2010_SP2;
             }
             else if (exchVersion == "Exchange2013")
             {
-                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013_SP1;
+                version = Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013;
             }
             else
             {
@@ -460,9 +461,9 @@ namespace RensaNix
             #region Iterate
 
             {
-                // Empty segments from leading, trailing or doubled separators are skipped in the
-                // loop below.
-                string[] _folderNames = p.Split(Path.DirectorySeparatorChar);
+                // The path is joined with backslashes on every system. Empty segments from leading,
+                // trailing or doubled separators are skipped in the loop below.
+                string[] _folderNames = p.Split('\\');
 
 
                 // Source container classes are folded into the six folder classes used on the
@@ -814,7 +815,7 @@ namespace RensaNix
                     string title = mapiContact.ProfessionalInfo.Title;
                     if (!string.IsNullOrEmpty(title))
                     {
-                        contact.Surname = title;
+                        contact.JobTitle = title;
                     }
                     string Ass = mapiContact.ProfessionalInfo.Assistant;
                     if (!string.IsNullOrEmpty(Ass))
@@ -852,11 +853,10 @@ namespace RensaNix
                     }
 
                     string hCountryCode = mapiContact.PhysicalAddresses.HomeAddress.CountryCode;
-                    if (!string.IsNullOrEmpty(hCountryCode))
+                    if (!string.IsNullOrEmpty(hCountryCode) && string.IsNullOrEmpty(hCountry))
                     {
-                        // The country code is appended directly to the country text, so "Germany"
-                        // and "DE" give "GermanyDE".
-                        homeAdd.CountryOrRegion += hCountryCode;
+                        // The country code stands in only when there is no country name.
+                        homeAdd.CountryOrRegion = hCountryCode;
                     }
 
                     string hpostal = mapiContact.PhysicalAddresses.HomeAddress.PostalCode;

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RensaNix.Tests
+{
+    public class HelpTests
+    {
+        [Fact]
+        public void ActivateWithAnEmptyKeyShowsItsMessage()
+        {
+            RensaNix main = Ui.StartMainWindow();
+            List<string> messages = new List<string>();
+            Ui.WhileModal(() => Ui.Field<ToolStripButton>(main, "toolStripButton5").PerformClick(),
+                Ui.Form<ActivateSoftware>(activate =>
+                {
+                    activate.BeginInvoke(new MethodInvoker(() => Ui.Click(activate, "activateButton")));
+                    return true;
+                }),
+                Ui.MessageBox(messages),
+                Ui.Form<ActivateSoftware>(activate =>
+                {
+                    activate.Close();
+                    return true;
+                }));
+            Assert.Equal(new[] { Resources2.StringTable.GetString(25920) }, messages);
+            main.Close();
+        }
+
+        [Fact]
+        public void AboutShowsTheProductItWasGiven()
+        {
+            RensaNix main = Ui.StartMainWindow();
+            Product product = Program.LoadProduct();
+            Ui.WhileModal(() => Ui.Field<ToolStripMenuItem>(main, "helpMenuItem4").PerformClick(),
+                Ui.Form<Form>(about =>
+                {
+                    Assert.Equal("AboutForm", about.GetType().Name);
+                    Assert.Equal("RensaNix", Ui.Field<Label>(about, "productNameLabel").Text);
+                    Assert.Equal(product.pd_support, Ui.Field<Label>(about, "supportLabel").Text);
+                    Assert.Equal(product.pd_buyurl, Ui.Field<Label>(about, "buyUrlLabel").Text);
+                    Assert.StartsWith("https://", product.pd_buyurl);
+                    about.Close();
+                    return true;
+                }));
+            main.Close();
+        }
+    }
+}
