@@ -242,7 +242,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public void Save(FolderId parentFolderId)
         {
             string parent = this.service.FolderPath(parentFolderId);
-            if (string.IsNullOrEmpty(this.DisplayName) || this.DisplayName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            // A folder is one directory, so a name that a path would split is refused.
+            if (string.IsNullOrEmpty(this.DisplayName) || this.DisplayName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || this.DisplayName.IndexOf('\\') >= 0)
             {
                 throw new ServiceRequestException("The folder name is not valid.");
             }

@@ -47,10 +47,11 @@ namespace RensaNix.Tests
         /// <summary>A step that closes a message box once it shows, keeping its text.</summary>
         public static Func<Form, bool> MessageBox(List<string> texts)
         {
+            HashSet<Form> seen = new HashSet<Form>();
             return form =>
             {
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null)
+                if (text == null || !seen.Add(form))
                 {
                     return false;
                 }
