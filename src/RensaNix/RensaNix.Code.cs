@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -434,6 +435,22 @@ namespace RensaNix
             about.ShowDialog(this);
         }
 
+        /// <summary>
+        /// Opens a web page. Mono cannot shell-open an address on Linux, so there the desktop's
+        /// opener takes it.
+        /// </summary>
+        private void OpenPage(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", url);
+            }
+        }
+
         private void fileMenuItem1_Click(object sender, EventArgs e)
         {
             this.OpenMailbox();
@@ -451,12 +468,12 @@ namespace RensaNix
 
         private void helpMenuItem1_Click(object sender, EventArgs e)
         {
-            Process.Start(this.product.pd_support);
+            this.OpenPage(this.product.pd_support);
         }
 
         private void helpMenuItem2_Click(object sender, EventArgs e)
         {
-            Process.Start(this.product.pd_buyurl);
+            this.OpenPage(this.product.pd_buyurl);
         }
 
         private void helpMenuItem3_Click(object sender, EventArgs e)
@@ -471,7 +488,7 @@ namespace RensaNix
 
         private void actionButton_Click(object sender, EventArgs e)
         {
-            Process.Start(this.product.pd_buyurl);
+            this.OpenPage(this.product.pd_buyurl);
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
