@@ -411,7 +411,6 @@ namespace RensaNix
         private string ReadLicense(string str3, Lisense license, string compressed)
         {
             string data = "";
-
             foreach (XElement element in XDocument.Parse(str3).Root.Elements(Resources2.StringTable.GetString(9132)))
             {
                 license.Product = element.Element(Resources2.StringTable.GetString(9150)).Value.ToString();
