@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -43,6 +47,35 @@ namespace RensaNix.Tests
                     about.Close();
                     return true;
                 }));
+            main.Close();
+        }
+
+        [Fact]
+        public void HelpAndBuyOpenTheirPages()
+        {
+            // xdg-open hands the address to the command that BROWSER names: here one that records it.
+            string record = Path.Combine(Ui.TempFolder(), "pages.txt");
+            File.WriteAllText(record + ".sh", "echo \"$1\" >> " + record + "\n");
+            Environment.SetEnvironmentVariable("BROWSER", "sh " + record + ".sh");
+            RensaNix main = Ui.StartMainWindow();
+            Action[] clicks =
+            {
+                () => Ui.Field<ToolStripMenuItem>(main, "helpMenuItem1").PerformClick(),
+                () => Ui.Field<ToolStripMenuItem>(main, "helpMenuItem2").PerformClick(),
+                () => Ui.Click(main, "actionButton"),
+            };
+            for (int i = 0; i < clicks.Length; i++)
+            {
+                clicks[i]();
+                DateTime deadline = DateTime.Now.AddSeconds(30);
+                while ((File.Exists(record) ? File.ReadAllLines(record).Length : 0) <= i && DateTime.Now < deadline)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            string support = ConfigurationManager.AppSettings["SupportPage"];
+            string buy = ConfigurationManager.AppSettings["BuyPage"];
+            Assert.Equal(new[] { support, buy, buy }, File.ReadAllLines(record));
             main.Close();
         }
     }
