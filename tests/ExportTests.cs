@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
 using Microsoft.Exchange.WebServices.Data;
 using Xunit;
 
@@ -130,6 +132,50 @@ namespace RensaNix.Tests
             Assert.StartsWith("Failed to connect", messages[1]);
             Assert.Empty(Directory.GetDirectories(mailbox));
             main.Close();
+        }
+
+        [Fact]
+        public void AMailboxThatCannotBeReadAtExportIsReported()
+        {
+            this.Mailbox("outlook.office365.com", "bob@example.com");
+            string file = Path.Combine(Ui.TempFolder(), "mailbox.ost");
+            File.Copy(Ui.Sample, file);
+            RensaNix main = Ui.StartMainWindow();
+            Ui.Open(main, file, Ui.TempFolder());
+            Ui.Node(main, "treeView1", "Root - Mailbox/Inbox").Checked = true;
+            File.WriteAllText(file, "not a mailbox");
+            OSTExportToOffice365 form = null;
+            List<string> messages = Export(main, "toolStripButton3", export => { form = export; Fill(export, "bob@example.com", "secret"); }, 1);
+            Assert.Single(messages);
+            Assert.Equal("Export Failed.", Ui.Field<Label>(form, "shoutLabel1").Text);
+            main.Close();
+        }
+
+        [Fact]
+        public void ItemsTheServerRejectsAreReported()
+        {
+            this.Mailbox("outlook.office365.com", "bob@example.com");
+            ExchangeService service = new ExchangeService();
+            service.Credentials = new WebCredentials("bob@example.com", "secret");
+            service.Url = new Uri("https://outlook.office365.com/EWS/Exchange.asmx");
+            typeof(OSTExportToOffice365).GetField("service", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, service);
+            OSTExportToOffice365 export = new OSTExportToOffice365();
+            export.tempPath = Ui.TempFolder();
+            Folder inbox = Folder.Bind(service, WellKnownFolderName.Inbox);
+            typeof(OSTExportToOffice365).GetField("destination1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(export, inbox);
+            // The folder is deleted on the server before the items reach it.
+            Directory.Delete(inbox.Id.UniqueId, true);
+            List<string> messages = new List<string>();
+            using (PersonalStorage sample = PersonalStorage.FromFile(Ui.Sample))
+            {
+                // Mail, calendar, contacts, tasks and notes.
+                foreach (string id in new[] { "0002", "0005", "0006", "0007", "0008" })
+                {
+                    MapiMessage message = sample.ExtractMessage(sample.GetFolderById(id).GetContents()[0]);
+                    Ui.WhileModal(() => Ui.Call(export, "CreateMessage", message.MessageClass, message), Ui.MessageBox(messages));
+                }
+            }
+            Assert.Equal(Enumerable.Repeat("The specified folder could not be found in the store.", 5), messages);
         }
 
         [Fact]

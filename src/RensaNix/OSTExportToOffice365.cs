@@ -113,13 +113,15 @@ namespace RensaNix
             thread.Start();
 
             // Busy-waits on the UI thread until the connect thread ends, pumping messages every
-            // 100 ms so the form stays responsive; istrue1 is only read by the caller after this
-            // returns.
+            // 100 ms so the form stays responsive; the Connect button is disabled meanwhile so no
+            // second connection starts. istrue1 is only read by the caller after this returns.
+            this.btnConnect.Enabled = false;
             while (thread.IsAlive)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
             }
+            this.btnConnect.Enabled = true;
         }
 
         private void ConnectTocheck3()
@@ -280,7 +282,7 @@ namespace RensaNix
         /// Worker-thread body of the export. It opens the source file, and for every checked folder
         /// it recreates the folder path on the server and copies its items. Controls are touched
         /// through Invoke whenever the call is off the UI thread. If the source file is missing,
-        /// nothing happens and no message is shown.
+        /// nothing happens and no message is shown; any other failure is shown and ends the export.
         /// </summary>
         private void RadExport_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -420,7 +422,7 @@ namespace RensaNix
                         }
                     }
                     // Re-enables the button and resets the progress once all folders are done. If
-                    // an exception reached the outer catch, this step is skipped.
+                    // an exception reached the outer catch, that catch re-enables the button.
                     if (!btnConvert.InvokeRequired)
                     {
                         this.btnConvert.Enabled = true;
@@ -442,8 +444,14 @@ namespace RensaNix
 
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    btnConvert.Invoke(new MethodInvoker(delegate
+                    {
+                        btnConvert.Enabled = true;
+                        shoutLabel1.Text = "Export Failed.";
+                    }));
+                    MessageBox.Show(ex.Message);
                 }
 
 
@@ -706,14 +714,13 @@ namespace RensaNix
                 try
                 {
                     emailMessage.Save(des);
-                    // The temp file is removed only when the save succeeds. After a failed save
-                    // the .eml stays in tempPath.
-                    System.IO.File.Delete(FilePath);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
+                // The temp file is removed whether or not the save succeeded.
+                System.IO.File.Delete(FilePath);
                 emailMessage = null;
             }
             catch (Exception ex)
@@ -1151,14 +1158,12 @@ namespace RensaNix
 
                 try
                 {
-                    // Save errors are swallowed, so a contact the server rejects is lost without
-                    // any message.
                     contact.Save(des);
                 }
 
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
             catch (Exception ee)
@@ -1211,9 +1216,9 @@ namespace RensaNix
                 {
                     apt.Save(des);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
             catch (Exception)
@@ -1243,9 +1248,9 @@ namespace RensaNix
                 {
                     message1.Save(desfolder);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
             catch (Exception)
@@ -1339,9 +1344,9 @@ namespace RensaNix
                 {
                     task1.Save(desfolder);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
             catch (Exception)
