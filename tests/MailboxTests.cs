@@ -89,7 +89,7 @@ namespace RensaNix.Tests
                 Ui.MessageBox(messages),
                 Ui.Form<BrowseLoadDialog>(dialog =>
                 {
-                    Ui.Click(dialog, "BrowseFilesBtn1");
+                    Ui.Click(dialog, "cancelButton");
                     return true;
                 }));
             Assert.Equal(new[] { "Please Select a .ost file." }, messages);

@@ -15,7 +15,7 @@ namespace RensaNix
 public class BrowseLoadDialog : Form
 {
 	/// <summary>
-	/// These match the literal 161 and 2 passed to SendMessage in the mouse handlers.
+	/// The window message and hit-test code that let the mouse handlers drag this borderless form.
 	/// </summary>
 	public const int WM_NCLBUTTONDOWN = 0xA1;
 	public const int HT_CAPTION = 0x2;
@@ -25,20 +25,20 @@ public class BrowseLoadDialog : Form
 	private TextBox fileTextBox;
 	private TextBox tempTextBox;
 	private Button advanceRecoveryButton;
-	private Button BrowseFilesBtn1;
-	private Button Loadbtn;
-	private Button Cancelbtn;
+	private Button cancelButton;
+	private Button tempBrowseButton;
+	private Button browseButton;
 	private Label formLabel;
-	private Panel thickBlueColorLabel;
+	private Panel rightBorderPanel;
 	private Panel panel10;
 	private PictureBox pictureBox1;
 	private Label label9;
-	private Button label5;
+	private Button closeButton;
 	private Panel panel11;
 	private Panel panel12;
 	private PictureBox pictureBox2;
 
-	private Product pdtct;
+	private Product product;
 	private bool checkCancelprocess;
 	private string EDBPath;
 	private string OSTPath;
@@ -50,7 +50,7 @@ public class BrowseLoadDialog : Form
 	private string EDBSTM;
 	private string EDBTEMP;
 	private string fltype;
-	private bool adda;
+	private bool isAdvanceRecovery;
 
 	[DllImport("user32.dll")]
 	public static extern int SendMessage(IntPtr hWnd,int Msg,int wParam, int lParam);
@@ -61,11 +61,11 @@ public class BrowseLoadDialog : Form
 	{
 		get
 		{
-			return this.pdtct;
+			return this.product;
 		}
 		set
 		{
-			this.pdtct = value;
+			this.product = value;
 		}
 	}
 
@@ -205,11 +205,11 @@ public class BrowseLoadDialog : Form
 	{
 		get
 		{
-			return this.adda;
+			return this.isAdvanceRecovery;
 		}
 		set
 		{
-			this.adda = value;
+			this.isAdvanceRecovery = value;
 		}
 	}
 
@@ -227,7 +227,7 @@ public class BrowseLoadDialog : Form
 	/// <summary>
 	/// Sets the cancel flag before closing so the caller sees the flag after ShowDialog returns.
 	/// </summary>
-	private void Cancelbtn_Click(object sender, EventArgs e)
+	private void cancelButton_Click(object sender, EventArgs e)
 	{
 		this.CancelProcess = true;
 		this.Close();
@@ -238,15 +238,14 @@ public class BrowseLoadDialog : Form
 	/// "EML" and "MSGF" pick folders, the rest pick files, and any unlisted type falls back to an
 	/// EDB file. If the user dismisses the dialog, the earlier path and text stay as they were.
 	/// </summary>
-	private void BrowseFilesBtn1_Click(object sender, EventArgs e)
+	private void browseButton_Click(object sender, EventArgs e)
 	{
 		if (this.FileRecoveryType == "EDB")
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "EDB Files (*.edb)|*.edb";
 			openFileDialog.Title = "Select EDB File";
-			DialogResult dialogResult = openFileDialog.ShowDialog();
-			if (dialogResult == DialogResult.OK)
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.EDBFilePath = openFileDialog.FileName;
 				this.fileTextBox.Text = this.EDBFilePath;
@@ -257,8 +256,7 @@ public class BrowseLoadDialog : Form
 			OpenFileDialog openFileDialog2 = new OpenFileDialog();
 			openFileDialog2.Filter = "OST Files (*.ost)|*.ost";
 			openFileDialog2.Title = "Select OST File";
-			DialogResult dialogResult2 = openFileDialog2.ShowDialog();
-			if (dialogResult2 == DialogResult.OK)
+			if (openFileDialog2.ShowDialog() == DialogResult.OK)
 			{
 				this.OSTFilePath = openFileDialog2.FileName;
 				this.fileTextBox.Text = this.OSTFilePath;
@@ -269,8 +267,7 @@ public class BrowseLoadDialog : Form
 			OpenFileDialog openFileDialog3 = new OpenFileDialog();
 			openFileDialog3.Filter = "PST Files (*.pst)|*.pst";
 			openFileDialog3.Title = "Select PST File";
-			DialogResult dialogResult3 = openFileDialog3.ShowDialog();
-			if (dialogResult3 == DialogResult.OK)
+			if (openFileDialog3.ShowDialog() == DialogResult.OK)
 			{
 				this.PSTFilePath = openFileDialog3.FileName;
 				this.fileTextBox.Text = this.PSTFilePath;
@@ -281,8 +278,7 @@ public class BrowseLoadDialog : Form
 			OpenFileDialog openFileDialog4 = new OpenFileDialog();
 			openFileDialog4.Filter = "NSF Files (*.nsf)|*.nsf";
 			openFileDialog4.Title = "Select NSF File";
-			DialogResult dialogResult4 = openFileDialog4.ShowDialog();
-			if (dialogResult4 == DialogResult.OK)
+			if (openFileDialog4.ShowDialog() == DialogResult.OK)
 			{
 				this.NSFFilePath = openFileDialog4.FileName;
 				this.fileTextBox.Text = this.NSFFilePath;
@@ -291,8 +287,7 @@ public class BrowseLoadDialog : Form
 		else if (this.FileRecoveryType == "OMBX")
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-			DialogResult dialogResult5 = folderBrowserDialog.ShowDialog();
-			if (dialogResult5 == DialogResult.OK)
+			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.MBOXFolderPath = folderBrowserDialog.SelectedPath;
 				this.fileTextBox.Text = this.MBOXFolderPath;
@@ -301,8 +296,7 @@ public class BrowseLoadDialog : Form
 		else if (this.FileRecoveryType == "EML")
 		{
 			FolderBrowserDialog folderBrowserDialog2 = new FolderBrowserDialog();
-			DialogResult dialogResult6 = folderBrowserDialog2.ShowDialog();
-			if (dialogResult6 == DialogResult.OK)
+			if (folderBrowserDialog2.ShowDialog() == DialogResult.OK)
 			{
 				this.EMLFolderPath = folderBrowserDialog2.SelectedPath;
 				this.fileTextBox.Text = this.EMLFolderPath;
@@ -311,8 +305,7 @@ public class BrowseLoadDialog : Form
 		else if (this.FileRecoveryType == "MSGF")
 		{
 			FolderBrowserDialog folderBrowserDialog3 = new FolderBrowserDialog();
-			DialogResult dialogResult7 = folderBrowserDialog3.ShowDialog();
-			if (dialogResult7 == DialogResult.OK)
+			if (folderBrowserDialog3.ShowDialog() == DialogResult.OK)
 			{
 				this.MSGFolderPath = folderBrowserDialog3.SelectedPath;
 				this.fileTextBox.Text = this.MSGFolderPath;
@@ -323,8 +316,7 @@ public class BrowseLoadDialog : Form
 			OpenFileDialog openFileDialog5 = new OpenFileDialog();
 			openFileDialog5.Filter = "EDB Files (*.edb)|*.edb";
 			openFileDialog5.Title = "Select EDB File";
-			DialogResult dialogResult8 = openFileDialog5.ShowDialog();
-			if (dialogResult8 == DialogResult.OK)
+			if (openFileDialog5.ShowDialog() == DialogResult.OK)
 			{
 				this.EDBFilePath = openFileDialog5.FileName;
 				this.fileTextBox.Text = this.EDBFilePath;
@@ -336,11 +328,10 @@ public class BrowseLoadDialog : Form
 	/// Replaces the working folder only when the user confirms. Dismissing the dialog keeps the
 	/// temp-path default.
 	/// </summary>
-	private void button1_Click(object sender, EventArgs e)
+	private void tempBrowseButton_Click(object sender, EventArgs e)
 	{
 		FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-		DialogResult dialogResult = folderBrowserDialog.ShowDialog();
-		if (dialogResult == DialogResult.OK)
+		if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 		{
 			this.EDBTempPath = folderBrowserDialog.SelectedPath;
 			this.tempTextBox.Text = this.EDBTempPath;
@@ -358,7 +349,6 @@ public class BrowseLoadDialog : Form
 		this.CancelProcess = true;
 		this.EDBFilePath = "";
 		this.EDBSTMPath = "";
-		this.EDBTempPath = "";
 		this.EDBTempPath = Path.GetTempPath();
 		this.tempTextBox.Text = this.EDBTempPath;
 		this.advanceRecovery = true;
@@ -370,7 +360,7 @@ public class BrowseLoadDialog : Form
 	/// is checked against PSTFilePath. Both null and "" count as missing. CancelProcess is cleared
 	/// only when the check passes.
 	/// </summary>
-	private void Loadbtn_Click(object sender, EventArgs e)
+	private void advanceRecoveryButton_Click(object sender, EventArgs e)
 	{
 		if (this.FileRecoveryType == "OST")
 		{
@@ -392,23 +382,10 @@ public class BrowseLoadDialog : Form
 	/// <summary>
 	/// The title-bar X behaves the same as Cancel.
 	/// </summary>
-	private void label5_Click(object sender, EventArgs e)
+	private void closeButton_Click(object sender, EventArgs e)
 	{
 		this.CancelProcess = true;
 		this.Close();
-	}
-
-	private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
-	{
-		if (e.Button != MouseButtons.Left)
-		{
-			return;
-		}
-		BrowseLoadDialog.ReleaseCapture();
-		// 161 and 2 equal WM_NCLBUTTONDOWN and HT_CAPTION. Releasing the mouse capture first and
-		// then posting a caption click makes Windows run its own window-drag loop, which is how
-		// this borderless form gets moved.
-		BrowseLoadDialog.SendMessage(base.Handle, 161, 2, 0);
 	}
 
 	private void panel10_MouseDown(object sender, MouseEventArgs e)
@@ -418,17 +395,30 @@ public class BrowseLoadDialog : Form
 			return;
 		}
 		BrowseLoadDialog.ReleaseCapture();
-		BrowseLoadDialog.SendMessage(base.Handle, 161, 2, 0);
+		// Releasing the mouse capture first and
+		// then posting a caption click makes Windows run its own window-drag loop, which is how
+		// this borderless form gets moved.
+		BrowseLoadDialog.SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
 	}
 
-	private void SelectLoadDialog_MouseDown(object sender, MouseEventArgs e)
+	private void pictureBox2_MouseDown(object sender, MouseEventArgs e)
 	{
 		if (e.Button != MouseButtons.Left)
 		{
 			return;
 		}
 		BrowseLoadDialog.ReleaseCapture();
-		BrowseLoadDialog.SendMessage(base.Handle, 161, 2, 0);
+		BrowseLoadDialog.SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+	}
+
+	private void BrowseLoadDialog_MouseDown(object sender, MouseEventArgs e)
+	{
+		if (e.Button != MouseButtons.Left)
+		{
+			return;
+		}
+		BrowseLoadDialog.ReleaseCapture();
+		BrowseLoadDialog.SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
 	}
 
 	/// <summary>
@@ -451,15 +441,15 @@ public class BrowseLoadDialog : Form
 		this.fileTextBox = new TextBox();
 		this.tempTextBox = new TextBox();
 		this.formLabel = new Label();
-		this.BrowseFilesBtn1 = new Button();
-		this.Cancelbtn = new Button();
-		this.Loadbtn = new Button();
+		this.cancelButton = new Button();
+		this.browseButton = new Button();
+		this.tempBrowseButton = new Button();
 		this.advanceRecoveryButton = new Button();
-		this.thickBlueColorLabel = new Panel();
+		this.rightBorderPanel = new Panel();
 		this.panel10 = new Panel();
 		this.pictureBox1 = new PictureBox();
 		this.label9 = new Label();
-		this.label5 = new Button();
+		this.closeButton = new Button();
 		this.panel11 = new Panel();
 		this.panel12 = new Panel();
 		this.pictureBox2 = new PictureBox();
@@ -507,38 +497,38 @@ public class BrowseLoadDialog : Form
 		this.formLabel.Size = new Size(219, 16);
 		this.formLabel.TabIndex = 13;
 		this.formLabel.Text = "To Load Autodiscover XML Files please use";
-		this.BrowseFilesBtn1.BackColor = Color.FromArgb(0, 122, 185);
-		this.BrowseFilesBtn1.FlatStyle = FlatStyle.Flat;
-		this.BrowseFilesBtn1.Font = new Font("Calibri", 11.25f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
-		this.BrowseFilesBtn1.Image = (Image)componentResourceManager.GetObject("BrowseFilesBtn1.Image");
-		this.BrowseFilesBtn1.Location = new Point(272, 327);
-		this.BrowseFilesBtn1.Name = "BrowseFilesBtn1";
-		this.BrowseFilesBtn1.Size = new Size(96, 36);
-		this.BrowseFilesBtn1.TabIndex = 10;
-		this.BrowseFilesBtn1.Text = "Cancel";
-		this.BrowseFilesBtn1.TextImageRelation = TextImageRelation.ImageBeforeText;
-		this.BrowseFilesBtn1.UseVisualStyleBackColor = false;
-		this.BrowseFilesBtn1.Click += this.Cancelbtn_Click;
-		this.Cancelbtn.FlatStyle = FlatStyle.Flat;
-		this.Cancelbtn.Image = Resources.folder_blue;
-		this.Cancelbtn.Location = new Point(382, 177);
-		this.Cancelbtn.Name = "Cancelbtn";
-		this.Cancelbtn.Size = new Size(77, 25);
-		this.Cancelbtn.TabIndex = 6;
-		this.Cancelbtn.Text = "Browse";
-		this.Cancelbtn.TextImageRelation = TextImageRelation.ImageBeforeText;
-		this.Cancelbtn.UseVisualStyleBackColor = true;
-		this.Cancelbtn.Click += this.BrowseFilesBtn1_Click;
-		this.Loadbtn.FlatStyle = FlatStyle.Flat;
-		this.Loadbtn.Image = Resources.folder_blue;
-		this.Loadbtn.Location = new Point(378, 255);
-		this.Loadbtn.Name = "Loadbtn";
-		this.Loadbtn.Size = new Size(81, 26);
-		this.Loadbtn.TabIndex = 8;
-		this.Loadbtn.Text = "Browse";
-		this.Loadbtn.TextImageRelation = TextImageRelation.ImageBeforeText;
-		this.Loadbtn.UseVisualStyleBackColor = true;
-		this.Loadbtn.Click += this.button1_Click;
+		this.cancelButton.BackColor = Color.FromArgb(0, 122, 185);
+		this.cancelButton.FlatStyle = FlatStyle.Flat;
+		this.cancelButton.Font = new Font("Calibri", 11.25f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
+		this.cancelButton.Image = (Image)componentResourceManager.GetObject("cancelButton.Image");
+		this.cancelButton.Location = new Point(272, 327);
+		this.cancelButton.Name = "cancelButton";
+		this.cancelButton.Size = new Size(96, 36);
+		this.cancelButton.TabIndex = 10;
+		this.cancelButton.Text = "Cancel";
+		this.cancelButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+		this.cancelButton.UseVisualStyleBackColor = false;
+		this.cancelButton.Click += this.cancelButton_Click;
+		this.browseButton.FlatStyle = FlatStyle.Flat;
+		this.browseButton.Image = Resources.folder_blue;
+		this.browseButton.Location = new Point(382, 177);
+		this.browseButton.Name = "browseButton";
+		this.browseButton.Size = new Size(77, 25);
+		this.browseButton.TabIndex = 6;
+		this.browseButton.Text = "Browse";
+		this.browseButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+		this.browseButton.UseVisualStyleBackColor = true;
+		this.browseButton.Click += this.browseButton_Click;
+		this.tempBrowseButton.FlatStyle = FlatStyle.Flat;
+		this.tempBrowseButton.Image = Resources.folder_blue;
+		this.tempBrowseButton.Location = new Point(378, 255);
+		this.tempBrowseButton.Name = "tempBrowseButton";
+		this.tempBrowseButton.Size = new Size(81, 26);
+		this.tempBrowseButton.TabIndex = 8;
+		this.tempBrowseButton.Text = "Browse";
+		this.tempBrowseButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+		this.tempBrowseButton.UseVisualStyleBackColor = true;
+		this.tempBrowseButton.Click += this.tempBrowseButton_Click;
 		this.advanceRecoveryButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 		this.advanceRecoveryButton.BackColor = Color.FromArgb(0, 122, 185);
 		this.advanceRecoveryButton.BackgroundImageLayout = ImageLayout.None;
@@ -553,21 +543,21 @@ public class BrowseLoadDialog : Form
 		this.advanceRecoveryButton.Text = "Advance Recovery";
 		this.advanceRecoveryButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 		this.advanceRecoveryButton.UseVisualStyleBackColor = false;
-		this.advanceRecoveryButton.Click += this.Loadbtn_Click;
-		this.thickBlueColorLabel.BackColor = Color.DeepSkyBlue;
-		this.thickBlueColorLabel.Location = new Point(465, -1);
-		this.thickBlueColorLabel.Name = "thickBlueColorLabel";
-		this.thickBlueColorLabel.Size = new Size(1, 395);
-		this.thickBlueColorLabel.TabIndex = 95;
+		this.advanceRecoveryButton.Click += this.advanceRecoveryButton_Click;
+		this.rightBorderPanel.BackColor = Color.DeepSkyBlue;
+		this.rightBorderPanel.Location = new Point(465, -1);
+		this.rightBorderPanel.Name = "rightBorderPanel";
+		this.rightBorderPanel.Size = new Size(1, 395);
+		this.rightBorderPanel.TabIndex = 95;
 		this.panel10.BackColor = Color.Black;
 		this.panel10.Controls.Add(this.pictureBox1);
 		this.panel10.Controls.Add(this.label9);
-		this.panel10.Controls.Add(this.label5);
+		this.panel10.Controls.Add(this.closeButton);
 		this.panel10.Location = new Point(2, 0);
 		this.panel10.Name = "panel10";
 		this.panel10.Size = new Size(462, 32);
 		this.panel10.TabIndex = 94;
-		this.panel10.MouseDown += this.pictureBox1_MouseDown;
+		this.panel10.MouseDown += this.panel10_MouseDown;
 		this.pictureBox1.BackColor = Color.Black;
 		this.pictureBox1.Image = (Image)componentResourceManager.GetObject("pictureBox1.Image");
 		this.pictureBox1.Location = new Point(9, 7);
@@ -584,17 +574,17 @@ public class BrowseLoadDialog : Form
 		this.label9.Size = new Size(124, 17);
 		this.label9.TabIndex = 8;
 		this.label9.Text = "Manual Load Files";
-		this.label5.BackColor = Color.FromArgb(0, 122, 185);
-		this.label5.FlatStyle = FlatStyle.Flat;
-		this.label5.ForeColor = Color.White;
-		this.label5.Location = new Point(433, 4);
-		this.label5.Name = "label5";
-		this.label5.Size = new Size(28, 23);
-		this.label5.TabIndex = 7;
-		this.label5.Text = "X";
-		this.label5.TextImageRelation = TextImageRelation.ImageBeforeText;
-		this.label5.UseVisualStyleBackColor = false;
-		this.label5.Click += this.label5_Click;
+		this.closeButton.BackColor = Color.FromArgb(0, 122, 185);
+		this.closeButton.FlatStyle = FlatStyle.Flat;
+		this.closeButton.ForeColor = Color.White;
+		this.closeButton.Location = new Point(433, 4);
+		this.closeButton.Name = "closeButton";
+		this.closeButton.Size = new Size(28, 23);
+		this.closeButton.TabIndex = 7;
+		this.closeButton.Text = "X";
+		this.closeButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+		this.closeButton.UseVisualStyleBackColor = false;
+		this.closeButton.Click += this.closeButton_Click;
 		this.panel11.BackColor = Color.DeepSkyBlue;
 		this.panel11.Location = new Point(1, -2);
 		this.panel11.Name = "panel11";
@@ -614,22 +604,22 @@ public class BrowseLoadDialog : Form
 		this.pictureBox2.SizeMode = PictureBoxSizeMode.AutoSize;
 		this.pictureBox2.TabIndex = 44;
 		this.pictureBox2.TabStop = false;
-		this.pictureBox2.MouseDown += this.panel10_MouseDown;
+		this.pictureBox2.MouseDown += this.pictureBox2_MouseDown;
 		this.AutoScaleDimensions = new SizeF(6f, 13f);
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.BackColor = Color.FromArgb(0, 122, 185);
 		base.ClientSize = new Size(467, 378);
-		base.Controls.Add(this.thickBlueColorLabel);
+		base.Controls.Add(this.rightBorderPanel);
 		base.Controls.Add(this.panel10);
 		base.Controls.Add(this.panel11);
 		base.Controls.Add(this.panel12);
 		base.Controls.Add(this.pathlabel);
-		base.Controls.Add(this.Cancelbtn);
+		base.Controls.Add(this.browseButton);
 		base.Controls.Add(this.formLabel);
 		base.Controls.Add(this.fileTextBox);
-		base.Controls.Add(this.Loadbtn);
+		base.Controls.Add(this.tempBrowseButton);
 		base.Controls.Add(this.tempTextBox);
-		base.Controls.Add(this.BrowseFilesBtn1);
+		base.Controls.Add(this.cancelButton);
 		base.Controls.Add(this.tempPathlabel);
 		base.Controls.Add(this.advanceRecoveryButton);
 		this.ForeColor = Color.White;
@@ -643,7 +633,7 @@ public class BrowseLoadDialog : Form
 		base.StartPosition = FormStartPosition.CenterParent;
 		this.Text = "Manual Load";
 		base.Load += this.Load_Load;
-		base.MouseDown += this.SelectLoadDialog_MouseDown;
+		base.MouseDown += this.BrowseLoadDialog_MouseDown;
 		this.panel10.ResumeLayout(false);
 		this.panel10.PerformLayout();
 		((ISupportInitialize)this.pictureBox1).EndInit();
