@@ -84,16 +84,6 @@ namespace Microsoft.Exchange.WebServices.Data
         internal NetworkCredential Credentials { get; private set; }
     }
 
-    public class Mailbox
-    {
-        public Mailbox(string address)
-        {
-            this.Address = address;
-        }
-
-        public string Address { get; private set; }
-    }
-
     public class FolderView
     {
         public FolderView(int pageSize)

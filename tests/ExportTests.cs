@@ -50,7 +50,7 @@ namespace RensaNix.Tests
                     return false;
                 }
                 OSTExportToOffice365 export = form as OSTExportToOffice365;
-                bool done = failureMessages < 0 ? Ui.Field<Label>(export, "shoutLabel1").Text == "Export Completed." : messages.Count == failureMessages;
+                bool done = failureMessages < 0 ? Ui.Field<Label>(export, "lblStatus").Text == "Export Completed." : messages.Count == failureMessages;
                 if (export != null && done)
                 {
                     export.Close();
@@ -65,7 +65,7 @@ namespace RensaNix.Tests
         private static void Fill(OSTExportToOffice365 export, string user, string password)
         {
             Ui.Field<TextBox>(export, "useTxt").Text = user;
-            Ui.Field<TextBox>(export, "tctrds").Text = password;
+            Ui.Field<TextBox>(export, "passwordTxt").Text = password;
         }
 
         private static RensaNix OpenSample(params string[] checkedFolders)
@@ -111,7 +111,7 @@ namespace RensaNix.Tests
             RensaNix main = OpenSample("Sent Items");
             Export(main, "toolStripButton4", export =>
             {
-                Ui.Field<TextBox>(export, "fullTxt").Text = "mail.example.test";
+                Ui.Field<TextBox>(export, "domainTxt").Text = "mail.example.test";
                 Ui.Field<ComboBox>(export, "comboBox1").SelectedItem = "Exchange2010";
                 Fill(export, "bob", "secret");
             });
@@ -147,7 +147,7 @@ namespace RensaNix.Tests
             OSTExportToOffice365 form = null;
             List<string> messages = Export(main, "toolStripButton3", export => { form = export; Fill(export, "bob@example.com", "secret"); }, 1);
             Assert.Single(messages);
-            Assert.Equal("Export Failed.", Ui.Field<Label>(form, "shoutLabel1").Text);
+            Assert.Equal("Export Failed.", Ui.Field<Label>(form, "lblStatus").Text);
             main.Close();
         }
 

@@ -14,8 +14,6 @@ namespace RensaNix
 {
     public class OSTExportToOffice365 : Form
     {
-        #region Constructor
-
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
 
@@ -27,36 +25,35 @@ namespace RensaNix
         string ConnectionError = "";
         Folder destination1;
 
-        private string radpsts1;
-        private string useTxt1;
-        private string tctrds1;
-        private string insert1;
+        private string domain;
+        private string userName;
+        private string password;
+        private string exchangeVersion;
 
-        private bool istrue1;
+        private bool isConnected;
         private PersonalStorage source;
-        private PersonalStorage Dest_Store_5;
         private FolderInfo folderInfo;
         static ExchangeService service = new ExchangeService();
 
-        private string FreeSrvs;
+        private string productTitle;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label istatus_lbl;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ComboBox comboBox1;
-        private System.Windows.Forms.TextBox fullTxt;
-        private System.Windows.Forms.Label BoxFull;
+        private System.Windows.Forms.TextBox domainTxt;
+        private System.Windows.Forms.Label lblDomain;
         private System.Windows.Forms.RadioButton rbExchangeServer;
         private System.Windows.Forms.RadioButton rbOffice365;
-        private System.Windows.Forms.TextBox tctrds;
+        private System.Windows.Forms.TextBox passwordTxt;
         private System.Windows.Forms.TextBox useTxt;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Button btnConvert;
+        private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnConnect;
-        private System.Windows.Forms.Button btnCloseMdb;
-        private System.Windows.Forms.Label shoutLabel1;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Label lblStatus;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.PictureBox picHeader;
         private System.Windows.Forms.Panel panel1;
@@ -91,30 +88,30 @@ namespace RensaNix
 
         public OSTExportToOffice365()
         {
-            this.radpsts1 = "";
-            this.useTxt1 = "";
-            this.tctrds1 = "";
-            this.insert1 = "";
+            this.domain = "";
+            this.userName = "";
+            this.password = "";
+            this.exchangeVersion = "";
             this.InitializeComponent();
         }
 
         void ByConnecting(string userName, string password, string version, string domain)
         {
-            this.useTxt1 = userName;
-            this.tctrds1 = password;
-            this.insert1 = version;
-            this.radpsts1 = domain;
+            this.userName = userName;
+            this.password = password;
+            this.exchangeVersion = version;
+            this.domain = domain;
 
-            this.istrue1 = false;
+            this.isConnected = false;
             this.ConnectionError = "";
             // The connection runs on its own thread, but ByConnecting still blocks its caller
             // until that thread finishes.
-            Thread thread = new Thread(new ThreadStart(this.ConnectTocheck3));
+            Thread thread = new Thread(new ThreadStart(this.CheckConnection));
             thread.Start();
 
             // Busy-waits on the UI thread until the connect thread ends, pumping messages every
             // 100 ms so the form stays responsive; the Connect button is disabled meanwhile so no
-            // second connection starts. istrue1 is only read by the caller after this returns.
+            // second connection starts. isConnected is only read by the caller after this returns.
             this.btnConnect.Enabled = false;
             while (thread.IsAlive)
             {
@@ -124,16 +121,16 @@ namespace RensaNix
             this.btnConnect.Enabled = true;
         }
 
-        private void ConnectTocheck3()
+        private void CheckConnection()
         {
             try
             {
                 // The shared service is cleared before each attempt. If SERVER is neither "LIVE"
-                // nor "ONPREMISE", ConnectToFluent builds no new service and it stays null.
+                // nor "ONPREMISE", ConnectToServer builds no new service and it stays null.
                 service = null;
-                // Any exception that escapes ConnectToFluent is swallowed here, so istrue1 keeps
+                // Any exception escaping ConnectToServer is swallowed here, so isConnected keeps
                 // the false that ByConnecting set.
-                this.istrue1 = this.ConnectToFluent(this.useTxt1, this.tctrds1, this.radpsts1);
+                this.isConnected = this.ConnectToServer(this.userName, this.password, this.domain);
 
             }
             catch
@@ -146,9 +143,9 @@ namespace RensaNix
         /// folder query. It returns true only if that query succeeds; every failure is shown in a
         /// message box and returns false.
         /// </summary>
-        private bool ConnectToFluent(string userName, string password, string domain)
+        private bool ConnectToServer(string userName, string password, string domain)
         {
-            this.istrue1 = false;
+            this.isConnected = false;
             try
             {
                 #region LiveSetup
@@ -159,7 +156,6 @@ namespace RensaNix
                     service = new ExchangeService();
                     service.Credentials = new WebCredentials(userName, password);
                     service.Url = new Uri("https://outlook.office365.com/EWS/Exchange.asmx");
-                    Mailbox mb = new Mailbox(userName);
 
                     try
                     {
@@ -167,13 +163,13 @@ namespace RensaNix
                         // kept, and only whether it throws matters.
                         FolderView v = new FolderView(int.MaxValue);
                         service.FindFolders(WellKnownFolderName.MsgFolderRoot, v);
-                        this.istrue1 = true;
+                        this.isConnected = true;
                     }
                     catch (Exception ex)
                     {
 
                         MessageBox.Show(ex.Message);
-                        this.istrue1 = false;
+                        this.isConnected = false;
 
                     }
 
@@ -183,28 +179,27 @@ namespace RensaNix
 
                 #region OnPremise
 
-                // On-premises uses the version picked in the combo box, stored in insert1 by
+                // On-premises uses the version picked in the combo box, kept in exchangeVersion by
                 // ByConnecting.
                 if (this.SERVER == "ONPREMISE")
                 {
-                    ExchangeVersion ExchVersion = ExchangeVersion(this.insert1);
+                    ExchangeVersion ExchVersion = ExchangeVersion(this.exchangeVersion);
                     service = new ExchangeService(ExchVersion);
                     service.UseDefaultCredentials = false;
                     service.Credentials = new WebCredentials(userName, password);
                     service.Url = new Uri("https://" + domain + "/EWS/exchange.asmx");
-                    Mailbox mb = new Mailbox(userName);
 
                     try
                     {
                         FolderView view = new FolderView(int.MaxValue);
                         service.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
-                        this.istrue1 = true;
+                        this.isConnected = true;
                     }
                     catch (Exception ex)
                     {
 
                         MessageBox.Show(ex.Message);
-                        this.istrue1 = false;
+                        this.isConnected = false;
 
                     }
 
@@ -216,10 +211,10 @@ namespace RensaNix
             {
 
                 MessageBox.Show(ex.Message);
-                this.istrue1 = false;
+                this.isConnected = false;
 
             }
-            return this.istrue1;
+            return this.isConnected;
         }
 
         /// <summary>
@@ -260,12 +255,12 @@ namespace RensaNix
             }
             return version;
         }
-        private void closePst_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
 
-        private void closmdb_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             base.Close();
         }
@@ -290,13 +285,13 @@ namespace RensaNix
             {
                 try
                 {
-                    if (!btnConvert.InvokeRequired)
+                    if (!btnCancel.InvokeRequired)
                     {
-                        btnConvert.Enabled = false;
+                        btnCancel.Enabled = false;
                     }
                     else
                     {
-                        if (btnConvert.InvokeRequired) { btnConvert.Invoke(new MethodInvoker(delegate { btnConvert.Enabled = false; })); }
+                        if (btnCancel.InvokeRequired) { btnCancel.Invoke(new MethodInvoker(delegate { btnCancel.Enabled = false; })); }
                     }
 
 
@@ -322,8 +317,7 @@ namespace RensaNix
                                 // The mailbox root prefix is stripped, so "Root -
                                 // Mailbox\Inbox\Sub" becomes "Inbox\Sub" and is rebuilt under the
                                 // server's message-folder root.
-                                string path = folderInfo.RetrieveFullPath().ToString();
-                                path = path.Replace(@"Root - Mailbox\", "");
+                                string path = folderInfo.RetrieveFullPath();
                                 path = path.Replace(@"Root - Mailbox\", "");
                                 // destination1 is shared by CreateMessage for every item of this
                                 // folder. When it is null, the folder's items are skipped
@@ -332,16 +326,16 @@ namespace RensaNix
 
                                 try
                                 {
-                                    if (shoutLabel1.InvokeRequired)
+                                    if (lblStatus.InvokeRequired)
                                     {
-                                        shoutLabel1.Invoke(new MethodInvoker(delegate
+                                        lblStatus.Invoke(new MethodInvoker(delegate
                                         {
-                                            shoutLabel1.Text = "Exporting Folder " + folderInfo.RetrieveFullPath().ToString() + "...";
+                                            lblStatus.Text = "Exporting Folder " + folderInfo.RetrieveFullPath() + "...";
                                         }));
                                     }
                                     else
                                     {
-                                        this.shoutLabel1.Text = "Exporting Folder " + folderInfo.RetrieveFullPath().ToString() + "...";
+                                        this.lblStatus.Text = "Exporting Folder " + folderInfo.RetrieveFullPath() + "...";
                                     }
 
                                     var messageInfoCollection = folderInfo.GetContents();
@@ -390,23 +384,23 @@ namespace RensaNix
                                                 // handled, not items visited.
                                                 i++;
 
-                                                if (!shoutLabel1.InvokeRequired)
+                                                if (!lblStatus.InvokeRequired)
                                                 {
                                                     if (message.Subject != null)
                                                     {
-                                                        this.shoutLabel1.Text = "Exporting Message : " + i + " of " + counter + " : " + message.Subject.ToString() + "...";
+                                                        this.lblStatus.Text = "Exporting Message : " + i + " of " + counter + " : " + message.Subject + "...";
                                                     }
                                                 }
                                                 else
                                                 {
                                                     // The progress bar value is set only on this Invoke
                                                     // path. On the direct path only the label changes.
-                                                    this.shoutLabel1.Invoke(new MethodInvoker(delegate
+                                                    this.lblStatus.Invoke(new MethodInvoker(delegate
                                                     {
                                                         progressBar1.Value = i;
                                                         if (message.Subject != null)
                                                         {
-                                                            shoutLabel1.Text = "Exporting Message : " + i + " of " + counter + " : " + message.Subject.ToString() + "...";
+                                                            lblStatus.Text = "Exporting Message : " + i + " of " + counter + " : " + message.Subject + "...";
                                                         }
                                                     }));
                                                 }
@@ -423,21 +417,21 @@ namespace RensaNix
                     }
                     // Re-enables the button and resets the progress once all folders are done. If
                     // an exception reached the outer catch, that catch re-enables the button.
-                    if (!btnConvert.InvokeRequired)
+                    if (!btnCancel.InvokeRequired)
                     {
-                        this.btnConvert.Enabled = true;
+                        this.btnCancel.Enabled = true;
                         this.progressBar1.Value = 0;
-                        this.btnCloseMdb.Text = "Close";
-                        shoutLabel1.Text = "Export Completed.";
+                        this.btnClose.Text = "Close";
+                        lblStatus.Text = "Export Completed.";
                     }
                     else
                     {
-                        btnConvert.Invoke(new MethodInvoker(delegate
+                        btnCancel.Invoke(new MethodInvoker(delegate
                         {
-                            btnConvert.Enabled = true;
+                            btnCancel.Enabled = true;
                             progressBar1.Value = 0;
-                            btnCloseMdb.Text = "Close";
-                            shoutLabel1.Text = "Export Completed.";
+                            btnClose.Text = "Close";
+                            lblStatus.Text = "Export Completed.";
                         }));
 
                     }
@@ -446,10 +440,10 @@ namespace RensaNix
                 }
                 catch (Exception ex)
                 {
-                    btnConvert.Invoke(new MethodInvoker(delegate
+                    btnCancel.Invoke(new MethodInvoker(delegate
                     {
-                        btnConvert.Enabled = true;
-                        shoutLabel1.Text = "Export Failed.";
+                        btnCancel.Enabled = true;
+                        lblStatus.Text = "Export Failed.";
                     }));
                     MessageBox.Show(ex.Message);
                 }
@@ -1373,25 +1367,25 @@ namespace RensaNix
         /// one. It then connects, blocking with a pumped UI, and on success locks the login panel
         /// and starts the export on a BackgroundWorker.
         /// </summary>
-        void RadExport_DoWork(object sender, System.EventArgs e)
+        void btnConnect_Click(object sender, System.EventArgs e)
         {
             if (rbOffice365.Checked)
             {
                 if (string.IsNullOrEmpty(useTxt.Text))
                 {
-                    MessageBox.Show("Please enter a valid user name.", FreeSrvs);
+                    MessageBox.Show("Please enter a valid user name.", productTitle);
                     useTxt.Focus();
                     return;
                 }
-                else if (string.IsNullOrEmpty(tctrds.Text))
+                else if (string.IsNullOrEmpty(passwordTxt.Text))
                 {
-                    MessageBox.Show("Please Enter valid Password", FreeSrvs);
-                    tctrds.Focus();
+                    MessageBox.Show("Please Enter valid Password", productTitle);
+                    passwordTxt.Focus();
                     return;
                 }
                 else if (!isValidEmail(useTxt.Text))
                 {
-                    MessageBox.Show("Please Provide a Valid email ID.", FreeSrvs);
+                    MessageBox.Show("Please Provide a Valid email ID.", productTitle);
                     useTxt.Focus();
                     return;
                 }
@@ -1399,10 +1393,10 @@ namespace RensaNix
                 {
                     this.istatus_lbl.Visible = true;
                     // Office 365 ignores the domain argument, so an empty string is passed.
-                    this.ByConnecting(this.useTxt.Text.ToString(), this.tctrds.Text.ToString(), this.comboBox1.Text.ToString(), "");
+                    this.ByConnecting(this.useTxt.Text, this.passwordTxt.Text, this.comboBox1.Text, "");
 
 
-                    if (this.istrue1)
+                    if (this.isConnected)
                     {
                         this.istatus_lbl.Text = "Connected";
                         // The login panel is disabled and the status panel enabled before the
@@ -1412,8 +1406,7 @@ namespace RensaNix
                         try
                         {
                             System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
-                            // The worker runs the DoWorkEventArgs overload of RadExport_DoWork,
-                            // not this click handler.
+                            // The worker runs RadExport_DoWork.
                             worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.RadExport_DoWork);
                             worker.RunWorkerAsync();
                         }
@@ -1426,7 +1419,7 @@ namespace RensaNix
                     else
                     {
                         this.istatus_lbl.Text = "Failed to connect";
-                        MessageBox.Show("Failed to connect to " + ConnectionError + "." + ".", FreeSrvs);
+                        MessageBox.Show("Failed to connect to " + ConnectionError + "." + ".", productTitle);
                         return;
                     }
 
@@ -1438,36 +1431,36 @@ namespace RensaNix
             {
                 // An empty domain only shows a message and then falls out of the method without
                 // connecting.
-                if (string.IsNullOrEmpty(fullTxt.Text))
+                if (string.IsNullOrEmpty(domainTxt.Text))
                 {
                     MessageBox.Show(this, "Please Provide valid Domain", "Connection Status", System.Windows.Forms.MessageBoxButtons.OK);
-                    fullTxt.Focus();
+                    domainTxt.Focus();
                 }
                 else if (string.IsNullOrEmpty(comboBox1.Text))
                 {
-                    MessageBox.Show("Please select the ExchangeVersion", FreeSrvs);
+                    MessageBox.Show("Please select the ExchangeVersion", productTitle);
                     comboBox1.Focus();
                     return;
                 }
                 else if (string.IsNullOrEmpty(useTxt.Text))
                 {
-                    MessageBox.Show("Please enter the UserName.", FreeSrvs);
+                    MessageBox.Show("Please enter the UserName.", productTitle);
                     useTxt.Focus();
                     return;
                 }
-                else if (string.IsNullOrEmpty(tctrds.Text))
+                else if (string.IsNullOrEmpty(passwordTxt.Text))
                 {
-                    MessageBox.Show("Please enter the Password.", FreeSrvs);
-                    tctrds.Focus();
+                    MessageBox.Show("Please enter the Password.", productTitle);
+                    passwordTxt.Focus();
                     return;
                 }
 
                 else
                 {
 
-                    this.ByConnecting(this.useTxt.Text.ToString(), this.tctrds.Text.ToString(), this.comboBox1.Text.ToString(), this.fullTxt.Text.ToString());
+                    this.ByConnecting(this.useTxt.Text, this.passwordTxt.Text, this.comboBox1.Text, this.domainTxt.Text);
 
-                    if (this.istrue1)
+                    if (this.isConnected)
                     {
                         this.istatus_lbl.Text = "Connected";
                         this.stp.Enabled = false;
@@ -1485,7 +1478,7 @@ namespace RensaNix
                     }
                     else
                     {
-                        MessageBox.Show("Failed to connect to " + ConnectionError + "." + ".", FreeSrvs);
+                        MessageBox.Show("Failed to connect to " + ConnectionError + "." + ".", productTitle);
                         return;
                     }
 
@@ -1501,21 +1494,21 @@ namespace RensaNix
         /// "LIVE" on every change of the Office 365 button, whether that button was checked or
         /// unchecked.
         /// </summary>
-        void StopLive(object sender, System.EventArgs e)
+        void rbOffice365_CheckedChanged(object sender, System.EventArgs e)
         {
 
 
             if (this.rbOffice365.Checked)
             {
-                this.BoxFull.Enabled = false;
-                this.fullTxt.Enabled = false;
+                this.lblDomain.Enabled = false;
+                this.domainTxt.Enabled = false;
                 this.label3.Enabled = false;
                 this.comboBox1.Enabled = false;
             }
             else
             {
-                this.BoxFull.Enabled = true;
-                this.fullTxt.Enabled = true;
+                this.lblDomain.Enabled = true;
+                this.domainTxt.Enabled = true;
                 this.label3.Enabled = true;
                 this.comboBox1.Enabled = true;
             }
@@ -1526,21 +1519,21 @@ namespace RensaNix
         /// Sets SERVER to "ONPREMISE" on every change of the Exchange Server button, whether that
         /// button was checked or unchecked.
         /// </summary>
-        void ConnectAlive(object sender, System.EventArgs e)
+        void rbExchangeServer_CheckedChanged(object sender, System.EventArgs e)
         {
 
 
             if (this.rbOffice365.Checked)
             {
-                this.BoxFull.Enabled = false;
-                this.fullTxt.Enabled = false;
+                this.lblDomain.Enabled = false;
+                this.domainTxt.Enabled = false;
                 this.label3.Enabled = false;
                 this.comboBox1.Enabled = false;
             }
             else
             {
-                this.BoxFull.Enabled = true;
-                this.fullTxt.Enabled = true;
+                this.lblDomain.Enabled = true;
+                this.domainTxt.Enabled = true;
                 this.label3.Enabled = true;
                 this.comboBox1.Enabled = true;
             }
@@ -1550,7 +1543,7 @@ namespace RensaNix
         private void OSTExportToOffice365_Load(object sender, EventArgs e)
         {
             // ProductInfo must be set before the form loads, or this line throws.
-            this.FreeSrvs = ProductInfo.pd_title;
+            this.productTitle = ProductInfo.pd_title;
 
             // Setting Checked here fires the radio handlers, which set SERVER again and enable or
             // disable the fields.
@@ -1579,7 +1572,7 @@ namespace RensaNix
             }
         }
 
-        private void panel4_MouseDown(object sender, MouseEventArgs e)
+        private void OSTExportToOffice365_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -1602,7 +1595,7 @@ namespace RensaNix
             Close();
         }
 
-        private void panel5_MouseDown(object sender, MouseEventArgs e)
+        private void stp_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -1611,7 +1604,7 @@ namespace RensaNix
             }
         }
 
-        private void panel9_MouseDown(object sender, MouseEventArgs e)
+        private void stptree_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -1620,7 +1613,7 @@ namespace RensaNix
             }
         }
 
-        private void panel7_MouseDown(object sender, MouseEventArgs e)
+        private void lblTitle_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -1649,18 +1642,18 @@ namespace RensaNix
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
-            this.fullTxt = new System.Windows.Forms.TextBox();
-            this.BoxFull = new System.Windows.Forms.Label();
+            this.domainTxt = new System.Windows.Forms.TextBox();
+            this.lblDomain = new System.Windows.Forms.Label();
             this.rbExchangeServer = new System.Windows.Forms.RadioButton();
             this.rbOffice365 = new System.Windows.Forms.RadioButton();
-            this.tctrds = new System.Windows.Forms.TextBox();
+            this.passwordTxt = new System.Windows.Forms.TextBox();
             this.useTxt = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.btnConvert = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.btnConnect = new System.Windows.Forms.Button();
-            this.btnCloseMdb = new System.Windows.Forms.Button();
-            this.shoutLabel1 = new System.Windows.Forms.Label();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.lblStatus = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.picHeader = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -1736,23 +1729,23 @@ namespace RensaNix
             this.comboBox1.Size = new System.Drawing.Size(314, 21);
             this.comboBox1.TabIndex = 11;
             // 
-            // fullTxt
+            // domainTxt
             // 
-            this.fullTxt.Enabled = false;
-            this.fullTxt.Location = new System.Drawing.Point(173, 41);
-            this.fullTxt.Name = "fullTxt";
-            this.fullTxt.Size = new System.Drawing.Size(314, 20);
-            this.fullTxt.TabIndex = 10;
+            this.domainTxt.Enabled = false;
+            this.domainTxt.Location = new System.Drawing.Point(173, 41);
+            this.domainTxt.Name = "domainTxt";
+            this.domainTxt.Size = new System.Drawing.Size(314, 20);
+            this.domainTxt.TabIndex = 10;
             // 
-            // BoxFull
+            // lblDomain
             // 
-            this.BoxFull.AutoSize = true;
-            this.BoxFull.Enabled = false;
-            this.BoxFull.Location = new System.Drawing.Point(40, 42);
-            this.BoxFull.Name = "BoxFull";
-            this.BoxFull.Size = new System.Drawing.Size(98, 13);
-            this.BoxFull.TabIndex = 9;
-            this.BoxFull.Text = "Server / Domain :";
+            this.lblDomain.AutoSize = true;
+            this.lblDomain.Enabled = false;
+            this.lblDomain.Location = new System.Drawing.Point(40, 42);
+            this.lblDomain.Name = "lblDomain";
+            this.lblDomain.Size = new System.Drawing.Size(98, 13);
+            this.lblDomain.TabIndex = 9;
+            this.lblDomain.Text = "Server / Domain :";
             // 
             // rbExchangeServer
             // 
@@ -1763,7 +1756,7 @@ namespace RensaNix
             this.rbExchangeServer.TabIndex = 7;
             this.rbExchangeServer.Text = "Exchange Server";
             this.rbExchangeServer.UseVisualStyleBackColor = true;
-            this.rbExchangeServer.CheckedChanged += new System.EventHandler(this.ConnectAlive);
+            this.rbExchangeServer.CheckedChanged += new System.EventHandler(this.rbExchangeServer_CheckedChanged);
             // 
             // rbOffice365
             // 
@@ -1776,15 +1769,15 @@ namespace RensaNix
             this.rbOffice365.TabStop = true;
             this.rbOffice365.Text = "Office 365";
             this.rbOffice365.UseVisualStyleBackColor = true;
-            this.rbOffice365.CheckedChanged += new System.EventHandler(this.StopLive);
+            this.rbOffice365.CheckedChanged += new System.EventHandler(this.rbOffice365_CheckedChanged);
             // 
-            // tctrds
+            // passwordTxt
             // 
-            this.tctrds.Location = new System.Drawing.Point(173, 137);
-            this.tctrds.Name = "tctrds";
-            this.tctrds.Size = new System.Drawing.Size(314, 20);
-            this.tctrds.TabIndex = 5;
-            this.tctrds.UseSystemPasswordChar = true;
+            this.passwordTxt.Location = new System.Drawing.Point(173, 137);
+            this.passwordTxt.Name = "passwordTxt";
+            this.passwordTxt.Size = new System.Drawing.Size(314, 20);
+            this.passwordTxt.TabIndex = 5;
+            this.passwordTxt.UseSystemPasswordChar = true;
             // 
             // useTxt
             // 
@@ -1811,16 +1804,16 @@ namespace RensaNix
             this.label5.TabIndex = 2;
             this.label5.Text = "Email / User Name :";
             // 
-            // btnConvert
+            // btnCancel
             // 
-            this.btnConvert.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnConvert.Location = new System.Drawing.Point(403, 163);
-            this.btnConvert.Name = "btnConvert";
-            this.btnConvert.Size = new System.Drawing.Size(84, 32);
-            this.btnConvert.TabIndex = 1;
-            this.btnConvert.Text = "Cancel";
-            this.btnConvert.UseVisualStyleBackColor = true;
-            this.btnConvert.Click += new System.EventHandler(this.closePst_Click);
+            this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCancel.Location = new System.Drawing.Point(403, 163);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(84, 32);
+            this.btnCancel.TabIndex = 1;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnConnect
             // 
@@ -1831,27 +1824,27 @@ namespace RensaNix
             this.btnConnect.TabIndex = 0;
             this.btnConnect.Text = "Connect";
             this.btnConnect.UseVisualStyleBackColor = true;
-            this.btnConnect.Click += new System.EventHandler(this.RadExport_DoWork);
+            this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
             // 
-            // btnCloseMdb
+            // btnClose
             // 
-            this.btnCloseMdb.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnCloseMdb.Location = new System.Drawing.Point(405, 73);
-            this.btnCloseMdb.Name = "btnCloseMdb";
-            this.btnCloseMdb.Size = new System.Drawing.Size(101, 29);
-            this.btnCloseMdb.TabIndex = 2;
-            this.btnCloseMdb.Text = "Cancel";
-            this.btnCloseMdb.UseVisualStyleBackColor = true;
-            this.btnCloseMdb.Click += new System.EventHandler(this.closmdb_Click);
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Location = new System.Drawing.Point(405, 73);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(101, 29);
+            this.btnClose.TabIndex = 2;
+            this.btnClose.Text = "Cancel";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
-            // shoutLabel1
+            // lblStatus
             // 
-            this.shoutLabel1.AutoSize = true;
-            this.shoutLabel1.Location = new System.Drawing.Point(12, 20);
-            this.shoutLabel1.Name = "shoutLabel1";
-            this.shoutLabel1.Size = new System.Drawing.Size(52, 13);
-            this.shoutLabel1.TabIndex = 1;
-            this.shoutLabel1.Text = "Status";
+            this.lblStatus.AutoSize = true;
+            this.lblStatus.Location = new System.Drawing.Point(12, 20);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(52, 13);
+            this.lblStatus.TabIndex = 1;
+            this.lblStatus.Text = "Status";
             // 
             // progressBar1
             // 
@@ -1911,7 +1904,7 @@ namespace RensaNix
             this.lblTitle.Size = new System.Drawing.Size(192, 17);
             this.lblTitle.TabIndex = 8;
             this.lblTitle.Text = "Export OST to Office 365";
-            this.lblTitle.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel7_MouseDown);
+            this.lblTitle.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblTitle_MouseDown);
             // 
             // exit
             // 
@@ -1992,21 +1985,21 @@ namespace RensaNix
             // 
             this.stp.Controls.Add(this.rbOffice365);
             this.stp.Controls.Add(this.btnConnect);
-            this.stp.Controls.Add(this.btnConvert);
+            this.stp.Controls.Add(this.btnCancel);
             this.stp.Controls.Add(this.label5);
             this.stp.Controls.Add(this.label4);
             this.stp.Controls.Add(this.rbExchangeServer);
             this.stp.Controls.Add(this.useTxt);
-            this.stp.Controls.Add(this.tctrds);
-            this.stp.Controls.Add(this.BoxFull);
-            this.stp.Controls.Add(this.fullTxt);
+            this.stp.Controls.Add(this.passwordTxt);
+            this.stp.Controls.Add(this.lblDomain);
+            this.stp.Controls.Add(this.domainTxt);
             this.stp.Controls.Add(this.label3);
             this.stp.Controls.Add(this.comboBox1);
             this.stp.Location = new System.Drawing.Point(8, 261);
             this.stp.Name = "stp";
             this.stp.Size = new System.Drawing.Size(511, 212);
             this.stp.TabIndex = 100;
-            this.stp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel5_MouseDown);
+            this.stp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.stp_MouseDown);
             // 
             // panel7
             // 
@@ -2026,14 +2019,14 @@ namespace RensaNix
             // 
             // stptree
             // 
-            this.stptree.Controls.Add(this.shoutLabel1);
+            this.stptree.Controls.Add(this.lblStatus);
             this.stptree.Controls.Add(this.progressBar1);
-            this.stptree.Controls.Add(this.btnCloseMdb);
+            this.stptree.Controls.Add(this.btnClose);
             this.stptree.Location = new System.Drawing.Point(8, 528);
             this.stptree.Name = "stptree";
             this.stptree.Size = new System.Drawing.Size(512, 111);
             this.stptree.TabIndex = 101;
-            this.stptree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel9_MouseDown);
+            this.stptree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.stptree_MouseDown);
             // 
             // OSTExportToOffice365
             // 
@@ -2062,7 +2055,7 @@ namespace RensaNix
             this.Name = "OSTExportToOffice365";
             this.Text = "Export OST to Office 365";
             this.Load += new System.EventHandler(this.OSTExportToOffice365_Load);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel4_MouseDown);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OSTExportToOffice365_MouseDown);
             ((System.ComponentModel.ISupportInitialize)(this.picHeader)).EndInit();
             this.header.ResumeLayout(false);
             this.header.PerformLayout();
@@ -2077,6 +2070,5 @@ namespace RensaNix
 
         }
 
-        #endregion
     }
 }
