@@ -248,7 +248,7 @@ namespace RensaNix
             this.InitializeComponent();
         }
 
-        private void CancelButton_Click(object e, EventArgs i)
+        private void CancelButton_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -478,39 +478,39 @@ namespace RensaNix
             }
         }
 
-        private void ActivateSoftware_Load(object e, EventArgs i)
+        private void ActivateSoftware_Load(object sender, EventArgs e)
         {
             this.productLabel.Text = this.productLabel.Text + Resources2.StringTable.GetString(0x2a) + this.ProductInfo.pd_title;
         }
 
-        private void ActivateSoftware_MouseDown(object e, MouseEventArgs i)
+        private void ActivateSoftware_MouseDown(object sender, MouseEventArgs e)
         {
-            if (i.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                SendMessage(this.Handle, 0xa1, 2, 0);
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
-        private void BannerPictureBox_MouseDown(object e, MouseEventArgs i)
+        private void BannerPictureBox_MouseDown(object sender, MouseEventArgs e)
         {
-            if (i.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                SendMessage(this.Handle, 0xa1, 2, 0);
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
-        private void TitleBarPanel_MouseDown(object e, MouseEventArgs i)
+        private void TitleBarPanel_MouseDown(object sender, MouseEventArgs e)
         {
-            if (i.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                SendMessage(this.Handle, 0xa1, 2, 0);
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
-        private void CloseButton_Click(object e, EventArgs i)
+        private void CloseButton_Click(object sender, EventArgs e)
         {
             this.Close();
         }
