@@ -136,17 +136,17 @@ namespace RensaNix
             this.fileMenuItem.Name = Resources2.StringTable.GetString(1408);
             this.fileMenuItem.Size = new System.Drawing.Size(37, 20);
             this.fileMenuItem.Text = Resources2.StringTable.GetString(1454);
-            this.fileMenuItem1.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.FileImage1());
+            this.fileMenuItem1.Image = global::RensaNix.Properties.Resources.FileImage1();
             this.fileMenuItem1.Name = Resources2.StringTable.GetString(1466);
             this.fileMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.fileMenuItem1.Text = Resources2.StringTable.GetString(1512);
             this.fileMenuItem1.Click += new System.EventHandler(this.fileMenuItem1_Click);
-            this.fileMenuItem2.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.FileImage2());
+            this.fileMenuItem2.Image = global::RensaNix.Properties.Resources.FileImage2();
             this.fileMenuItem2.Name = Resources2.StringTable.GetString(1524);
             this.fileMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.fileMenuItem2.Text = Resources2.StringTable.GetString(1588);
             this.fileMenuItem2.Click += new System.EventHandler(this.fileMenuItem2_Click);
-            this.fileMenuItem3.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.FileImage3());
+            this.fileMenuItem3.Image = global::RensaNix.Properties.Resources.FileImage3();
             this.fileMenuItem3.Name = Resources2.StringTable.GetString(1620);
             this.fileMenuItem3.Size = new System.Drawing.Size(152, 22);
             this.fileMenuItem3.Text = Resources2.StringTable.GetString(1666);
@@ -160,7 +160,7 @@ namespace RensaNix
             this.helpMenuItem1.Size = new System.Drawing.Size(166, 22);
             this.helpMenuItem1.Text = Resources2.StringTable.GetString(1872);
             this.helpMenuItem1.Click += new System.EventHandler(this.helpMenuItem1_Click);
-            this.helpMenuItem2.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.HelpImage2());
+            this.helpMenuItem2.Image = global::RensaNix.Properties.Resources.HelpImage2();
             this.helpMenuItem2.Name = Resources2.StringTable.GetString(1902);
             this.helpMenuItem2.Size = new System.Drawing.Size(166, 22);
             this.helpMenuItem2.Text = Resources2.StringTable.GetString(1956);
@@ -170,7 +170,7 @@ namespace RensaNix
             this.helpMenuItem3.Size = new System.Drawing.Size(166, 22);
             this.helpMenuItem3.Text = Resources2.StringTable.GetString(2094);
             this.helpMenuItem3.Click += new System.EventHandler(this.helpMenuItem3_Click);
-            this.helpMenuItem4.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.HelpImage4());
+            this.helpMenuItem4.Image = global::RensaNix.Properties.Resources.HelpImage4();
             this.helpMenuItem4.Name = Resources2.StringTable.GetString(2114);
             this.helpMenuItem4.Size = new System.Drawing.Size(166, 22);
             this.helpMenuItem4.Text = Resources2.StringTable.GetString(2184);
@@ -189,7 +189,7 @@ namespace RensaNix
             this.toolStrip.TabIndex = 1;
             this.toolStrip.Text = Resources2.StringTable.GetString(2222);
             this.toolStripButton1.ForeColor = System.Drawing.Color.White;
-            this.toolStripButton1.Image = (System.Drawing.Image)(global::RensaNix.Properties.Resources.FileImage1());
+            this.toolStripButton1.Image = global::RensaNix.Properties.Resources.FileImage1();
             this.toolStripButton1.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton1.Name = Resources2.StringTable.GetString(2246);
